@@ -50,6 +50,7 @@ public class SceneBuilder
             playerCar.tag = "Player";
             playerCar.AddComponent<Rigidbody>();
             playerCar.AddComponent<Collider>();
+            playerCar.AddComponent<RCC_CarControllerV3>();
             game.PlayerCars[(int)car] = playerCar;
         }
     }

@@ -34,8 +34,8 @@ public class DestinaionManager : MonoBehaviour {
 			parkingFiller.fillAmount += 0.01f;
 		}
 
-		// isCalledOnce is set only after levelCompleted has run, either here or in EndAnim once
-		// the 5-second animation ends.
+		// isCalledOnce is set as soon as the level completes, so the 5-second animation and
+		// levelCompleted run once.
 		if (!isCalledOnce && parkingFiller.fillAmount >= 1.0f) {
 
 			levelCompleteNow ();
@@ -43,7 +43,7 @@ public class DestinaionManager : MonoBehaviour {
 	}
 
 	void levelCompleteNow() {
-		
+		isCalledOnce = true;
 
 		if (hasCompleteAnimation) {
 

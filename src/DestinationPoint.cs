@@ -4,9 +4,10 @@ public class DestinationPoint : MonoBehaviour
     public GameObject Dialogue;
     public float ZeroSpeedTime;
     public bool Reached;
+    GameObject Player;
     void Start()
     {
-        GameObject Player = GameObject.FindGameObjectWithTag("Player");
+        Player = GameObject.FindGameObjectWithTag("Player");
         ZeroSpeedTime = 0;
     }
 
@@ -14,8 +15,7 @@ public class DestinationPoint : MonoBehaviour
     {
         if (Reached) return;
 
-        // This class only resets ZeroSpeedTime. The point is collected once that public value
-        // exceeds 2.
+        // The point is collected once the player has stood still in it for over 2 seconds.
         if (ZeroSpeedTime > 2f)
         {
             CollectDestinationPoint();
@@ -44,7 +44,11 @@ public class DestinationPoint : MonoBehaviour
         if (other.gameObject.tag == "PlayerBodyMain")
         {
             Debug.Log("Colliding With Player");
-
+            // Counts while the player stands still and starts again when it moves.
+            if (Player.GetComponent<RCC_CarControllerV3>().speed < 1)
+                ZeroSpeedTime += Time.deltaTime;
+            else
+                ZeroSpeedTime = 0;
         }
     }
     /// <summary>

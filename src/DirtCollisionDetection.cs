@@ -39,6 +39,7 @@ public class DirtCollisionDetection : MonoBehaviour
                     Debug.Log("in on trigger stay of dirt collistion detection");
 
                     ExcavatorController.Instance.ExcavatorHandDirt.SetActive(true);
+                    ExitPointCollsion.isDirtThrownProperly = false;
 
                     if (arrow)
                     {

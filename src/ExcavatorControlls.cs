@@ -150,8 +150,8 @@ public class ExcavatorControlls : MonoBehaviour
 
 
 	/// <summary>
-	/// Scales value by newRange/originalRange and adds newStart without subtracting originalStart.
-	/// For example, (10, 20, 0, 100, 15) gives 150. Equal original ends divide by zero.
+	/// Maps value from the original range onto the desired one. For example, (10, 20, 0, 100, 15)
+	/// gives 50. Equal original ends divide by zero.
 	/// </summary>
 	public float convertRange(
 	    float originalStart, float originalEnd, // original range
@@ -161,7 +161,7 @@ public class ExcavatorControlls : MonoBehaviour
 	    float originalRange = originalEnd - originalStart;
 	    float newRange = newEnd - newStart;
 	    float ratio = newRange / originalRange;
-	    float newValue = value * ratio ;
+	    float newValue = (value - originalStart) * ratio ;
 		
 		float finalWithStart = newValue + newStart;
 	    return finalWithStart;

@@ -193,8 +193,7 @@ public class ExcavatorControllsDigging : MonoBehaviour
     }
 
     /// <summary>
-    /// Same mapping as in ExcavatorControlls. originalStart is not subtracted, so (10, 20, 0, 100,
-    /// 15) gives 150.
+    /// Same mapping as in ExcavatorControlls: (10, 20, 0, 100, 15) gives 50.
     /// </summary>
     public float convertRange(
         float originalStart, float originalEnd, // original range
@@ -204,7 +203,7 @@ public class ExcavatorControllsDigging : MonoBehaviour
         float originalRange = originalEnd - originalStart;
         float newRange = newEnd - newStart;
         float ratio = newRange / originalRange;
-        float newValue = value * ratio;
+        float newValue = (value - originalStart) * ratio;
 
         float finalWithStart = newValue + newStart;
         return finalWithStart;

@@ -3,7 +3,8 @@ using UnityEngine;
 public class ExitPointCollsion : MonoBehaviour
 {
     /// <summary>
-    /// Static and shared. Only this class sets it, and only to true.
+    /// Static and shared. A load sets it; DirtCollisionDetection clears it when a new scoop is
+    /// picked up.
     /// </summary>
     [HideInInspector]
     public static bool isDirtThrownProperly = false;

@@ -60,7 +60,8 @@ public class GamePlayController : MonoBehaviour {
 
 		GameCompleteController.SetActive(true);
 
-		int unLockedCount = PlayerPrefs.GetInt("UnlockedLevelsCount");
+		// Level 0 is always open, so an unset count is 1.
+		int unLockedCount = PlayerPrefs.GetInt("UnlockedLevelsCount", 1);
         Debug.Log("Level Lock from "+ unLockedCount);
         Debug.Log("current level is : "+currentLevel);
 

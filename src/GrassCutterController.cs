@@ -97,6 +97,10 @@ public class GrassCutterController : MonoBehaviour {
 		grassParticles.SetActive(false);
 	}
 
+	void particlShow() {
+		grassParticles.SetActive(true);
+	}
+
 	public void grassCutterToggleClick(bool status){
 		
 		

@@ -34,9 +34,8 @@ public class wheelSpin : MonoBehaviour {
 		speed = RMCbike.GetComponent<RCC_CarControllerV3> ().speed;
 		
 		Vector3 RotationDirection = new Vector3(x,y,z);
-		// Speed is applied twice, so rotation grows with its square: speed 10 at 0.02 s turns 2
-		// degrees per frame on a unit axis.
-		transform.Rotate(RotationDirection*speed*Time.deltaTime*speed);
+		// Rotation grows with speed: speed 10 at 0.02 s turns 0.2 degrees per frame on a unit axis.
+		transform.Rotate(RotationDirection*speed*Time.deltaTime);
 		
 		
 	}

@@ -7,7 +7,6 @@ public class LevelTests : SceneTest
     [Fact]
     public void LevelStartShowsTheSelectedLevelWithItsCarObjectiveHelpAndTimer()
     {
-        var scene = new SceneBuilder();
         LevelInfo other = scene.AddLevel(CarEnum.TRACTOR, "Drill", "Drill help");
         LevelInfo level = scene.AddLevel(CarEnum.DUMP_TRUCK, "Park", "Park help");
         level.playerCarTransform.position = new Vector3(3f, 0f, 7f);
@@ -26,5 +25,23 @@ public class LevelTests : SceneTest
         scene.help.okButton();
         Frames(60);
         Assert.True(scene.game.TimesUpController.activeSelf);
+    }
+
+    [Fact]
+    public void CompletingTheNewestUnlockedLevelUnlocksTheNextUpToTen()
+    {
+        scene.AddLevel(CarEnum.DUMP_TRUCK, "Park", "Park help");
+        scene.Play(0);
+        scene.game.levelCompleted();
+        Assert.Equal(2, PlayerPrefs.GetInt("UnlockedLevelsCount"));
+        Assert.True(scene.game.GameCompleteController.activeSelf);
+        Assert.Equal(0.00001f, Time.timeScale);
+
+        scene.game.levelCompleted();
+        Assert.Equal(2, PlayerPrefs.GetInt("UnlockedLevelsCount"));
+        PlayerPrefs.SetInt("UnlockedLevelsCount", 10);
+        scene.game.currentLevel = 9;
+        scene.game.levelCompleted();
+        Assert.Equal(10, PlayerPrefs.GetInt("UnlockedLevelsCount"));
     }
 }

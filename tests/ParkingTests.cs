@@ -4,14 +4,17 @@ using Xunit;
 
 public class ParkingTests : SceneTest
 {
-    [Fact]
-    public void EnteringTheParkingSpotFillsTheBarAndCompletesTheLevel()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void EnteringTheParkingSpotFillsTheBarAndCompletesTheLevelOnce(bool hasCompleteAnimation)
     {
-        var scene = new SceneBuilder();
         LevelInfo level = scene.AddLevel(CarEnum.DUMP_TRUCK, "Park", "Park help");
         DestinaionManager parking = scene.Add<DestinaionManager>("Parking spot", level.levelObj);
         parking.parkingImage = scene.Add<Image>("Parking bar").gameObject;
         parking.gamePlayController = scene.game;
+        parking.hasCompleteAnimation = hasCompleteAnimation;
+        parking.levelCompleteAnimation = scene.Add("Complete animation", active: false);
         scene.Play(0);
         scene.help.okButton();
 
@@ -20,12 +23,41 @@ public class ParkingTests : SceneTest
         Assert.Equal(0.5f, parking.parkingImage.GetComponent<Image>().fillAmount, 2);
         Assert.False(scene.game.GameCompleteController.activeSelf);
         Frames(60);
+        Assert.Equal(hasCompleteAnimation, parking.levelCompleteAnimation.activeSelf);
+        Frames(hasCompleteAnimation ? 260 : 0);
         Assert.True(scene.game.GameCompleteController.activeSelf);
+        Assert.False(parking.levelCompleteAnimation.activeSelf);
 
         // Once: with the screen closed and time running again, it does not complete again.
         scene.game.GameCompleteController.SetActive(false);
         Time.timeScale = 1f;
         Frames(10);
         Assert.False(scene.game.GameCompleteController.activeSelf);
+    }
+
+    [Fact]
+    public void StandingStillOnADestinationPointShowsTheDialogueAndLeavingHidesIt()
+    {
+        LevelInfo level = scene.AddLevel(CarEnum.DUMP_TRUCK, "Reach", "Reach help");
+        DestinationPoint point = scene.Add<DestinationPoint>("Destination point", level.levelObj);
+        point.Dialogue = scene.Add("Dialogue", active: false);
+        scene.Play(0);
+        scene.help.okButton();
+        Frames(1);
+        GameObject car = scene.game.currentPlayerCar;
+        Collider body = Tagged(scene, "PlayerBodyMain", car);
+
+        car.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 5f);
+        for (int i = 0; i < 150; i++) { point.gameObject.SendMessage("OnTriggerStay", body); Frames(1); }
+        Assert.False(point.Dialogue.activeSelf);
+
+        car.GetComponent<Rigidbody>().velocity = Vector3.zero;
+        for (int i = 0; i < 90; i++) { point.gameObject.SendMessage("OnTriggerStay", body); Frames(1); }
+        Assert.False(point.Dialogue.activeSelf);
+        for (int i = 0; i < 20; i++) { point.gameObject.SendMessage("OnTriggerStay", body); Frames(1); }
+        Assert.True(point.Dialogue.activeSelf);
+
+        point.gameObject.SendMessage("OnTriggerExit", body);
+        Assert.False(point.Dialogue.activeSelf);
     }
 }
