@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class ParkingTests : SceneTest
+public class TruckTests : SceneTest
 {
     [Theory]
     [InlineData(false)]
