@@ -16,6 +16,8 @@ public class FarmTests : SceneTest
         scene.help.okButton();
         cutter.grassCutterToggleClick(true);
 
+        cutter.gameObject.SendMessage("OnTriggerEnter", Tagged(scene, "Crops"));
+        Assert.Equal(0f, cutter.CropsCultivated);
         Collider grass = Tagged(scene, "Grass");
         cutter.gameObject.SendMessage("OnTriggerEnter", grass);
         Assert.Equal(-1.7f, grass.transform.localPosition.y, 3);
@@ -30,6 +32,86 @@ public class FarmTests : SceneTest
         Assert.False(scene.game.GameCompleteController.activeSelf);
         cutter.gameObject.SendMessage("OnTriggerEnter", Tagged(scene, "Grass"));
         Assert.Equal(1f, cutter.statusBar.transform.localScale.x);
+        Assert.True(scene.game.GameCompleteController.activeSelf);
+    }
+
+    [Fact]
+    public void AStatusBarPastItsMaximumStaysAsItWas()
+    {
+        GrassCutterController cutter = scene.Add<GrassCutterController>("Grass cutter");
+        cutter.statusBar = scene.Add("Status bar");
+        cutter.CurrentFarmStatus = 101f;
+        cutter.FarmStatus();
+        Assert.Equal(1f, cutter.statusBar.transform.localScale.x);
+        Assert.False(scene.game.GameCompleteController.activeSelf);
+    }
+
+    [Fact]
+    public void DrillingPlaysTheDrillFillsTheBarAndCompletesTheLevel()
+    {
+        LevelInfo level = scene.AddLevel(CarEnum.TRACTOR, "Drill", "Drill help");
+        DrillMachineHandler drill = scene.Add<DrillMachineHandler>("Drill machine", level.levelObj);
+        drill.DrillAttacher = scene.Add<Animation>("Drill attacher").gameObject;
+        drill.statusBar = scene.Add("Status bar");
+        drill.fieldTag = "Field";
+        drill.MaxFarmStatus = 2;
+        scene.Play(0);
+        scene.help.okButton();
+        Animation animation = drill.DrillAttacher.GetComponent<Animation>();
+
+        drill.DrillToggleClick(true);
+        Assert.True(animation.IsPlaying("DrillDownAnim"));
+        drill.DrillToggleClick(false);
+        Assert.True(animation.IsPlaying("DrillDownAnim"));
+        Frames(60);
+        drill.DrillToggleClick(false);
+        Assert.True(animation.IsPlaying("DrillUpAnim"));
+        Assert.False(drill.isDrillDown);
+        Frames(60);
+        drill.DrillToggleClick(true);
+
+        for (int i = 0; i < 3; i++)
+        {
+            Collider field = Tagged(scene, "Field");
+            GameObject drilled = scene.Add("Drilled", field.gameObject, active: false);
+            drill.gameObject.SendMessage("OnTriggerEnter", field);
+            Frames(1);
+            Assert.True(drilled.activeSelf);
+            Assert.False(field);
+        }
+        Assert.Equal(1f, drill.statusBar.transform.localScale.x);
+        Assert.False(scene.game.GameCompleteController.activeSelf);
+        Frames(50);
+        Assert.True(scene.game.GameCompleteController.activeSelf);
+    }
+
+    [Fact]
+    public void WateringChangesTheCropsFillsTheBarAndCompletesTheLevel()
+    {
+        LevelInfo level = scene.AddLevel(CarEnum.TRACTOR, "Water", "Water help");
+        WaterMachineHandler water = scene.Add<WaterMachineHandler>("Water machine", level.levelObj);
+        water.WaterShower = scene.Add("Shower", active: false);
+        water.WaterMaterial = new Material();
+        water.statusBar = scene.Add("Status bar");
+        water.MaxFarmStatus = 1;
+        scene.Play(0);
+        scene.help.okButton();
+        water.WaterShowerClick(true);
+        Assert.True(water.WaterShower.activeSelf);
+
+        for (int i = 0; i < 2; i++)
+        {
+            Collider crop = Tagged(scene, "CropsDrill");
+            GameObject plants = scene.Add("Plants", scene.Add("Row", crop.gameObject));
+            MeshRenderer leaf = scene.Add<MeshRenderer>("Leaf", plants), stem = scene.Add<MeshRenderer>("Stem", plants);
+            water.gameObject.SendMessage("OnTriggerEnter", crop);
+            Assert.Same(water.WaterMaterial, leaf.material);
+            Assert.Same(water.WaterMaterial, stem.material);
+        }
+        Assert.Equal(1f, water.statusBar.transform.localScale.x);
+        Frames(70);
+        Assert.False(scene.game.GameCompleteController.activeSelf);
+        Frames(10);
         Assert.True(scene.game.GameCompleteController.activeSelf);
     }
 }

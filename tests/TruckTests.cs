@@ -60,4 +60,48 @@ public class TruckTests : SceneTest
         point.gameObject.SendMessage("OnTriggerExit", body);
         Assert.False(point.Dialogue.activeSelf);
     }
+
+    [Fact]
+    public void TheTruckAtTheExitPointShowsTheControlsToggleAndLeavingHidesIt()
+    {
+        LevelInfo level = scene.AddLevel(CarEnum.DUMP_TRUCK, "Unload", "Drive help", "Tip help");
+        ExitPointCollsion exitPoint = scene.Add<ExitPointCollsion>("Exit point", level.levelObj);
+        scene.Play(0);
+        Collider truck = scene.game.currentPlayerCar.GetComponent<Collider>();
+
+        exitPoint.gameObject.SendMessage("OnTriggerStay", truck);
+        Assert.True(scene.game.controlsToggle.gameObject.activeSelf);
+        Assert.Equal("Tip help", scene.help.detailHelpText.text);
+        exitPoint.gameObject.SendMessage("OnTriggerExit", truck);
+        Assert.False(scene.game.controlsToggle.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TippingTheTruckPastFourFifthsUnloadsItAndCompletesTheLevel()
+    {
+        scene.AddLevel(CarEnum.DUMP_TRUCK, "Tip", "Tip help");
+        DumpTruckController truck = scene.dumpTruck;
+        truck.DumpTruck = scene.Add("Dump body");
+        truck.DumpTruckLIVER = scene.Add("Lever").transform;
+        truck.MaxDumpTruckAngle = 60f;
+        truck.TruckUnLoadedDirt = scene.Add("Unloaded dirt", active: false);
+        truck.truckBackSideGlow = scene.Add("Back glow", active: false);
+        GameObject loaded = scene.Add("Loaded dirt"), sandLot = scene.Add("Sand lot");
+        loaded.tag = sandLot.tag = "dirt";
+        scene.Play(0);
+
+        truck.checkTruckDirt(0.5f);
+        Assert.Equal(30f, truck.DumpTruck.transform.eulerAngles.x, 3);
+        Assert.Equal(0f, truck.DumpTruckLIVER.localScale.y, 3);
+        Assert.True(loaded.activeSelf);
+        truck.checkTruckDirt(0.9f);
+        Assert.Equal(-0.8f, truck.DumpTruckLIVER.localScale.y, 3);
+        Assert.False(loaded.activeSelf);
+        Assert.False(sandLot.activeSelf);
+        Assert.True(truck.TruckUnLoadedDirt.activeSelf);
+        Assert.True(scene.game.GameCompleteController.activeSelf);
+
+        truck.showBackSideGlow();
+        Assert.True(truck.truckBackSideGlow.activeSelf);
+    }
 }
