@@ -35,7 +35,7 @@ namespace UnityEngine
             Pending due;
             while ((due = invokes.Where(i => i.at <= Time.time).OrderBy(i => i.at).FirstOrDefault()) != null)
             {
-                if (due.rate >= 0f) due.at += Math.Max(due.rate, 0.0001f); else invokes.Remove(due);
+                if (due.rate > 0f) due.at += due.rate; else invokes.Remove(due);
                 if (due.behaviour) Call(due.behaviour, due.method);
             }
             foreach (var b in Running(true)) Call(b, "LateUpdate");

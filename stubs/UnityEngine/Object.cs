@@ -85,7 +85,7 @@ namespace UnityEngine
     {
         internal bool awoken, started;
 
-        public void Invoke(string methodName, float time) => Engine.Schedule(this, methodName, time, -1f);
+        public void Invoke(string methodName, float time) => Engine.Schedule(this, methodName, time, 0f);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Schedule(this, methodName, time, repeatRate);
         public void CancelInvoke(string methodName) => Engine.invokes.RemoveAll(i => i.behaviour == this && i.method == methodName);
     }
