@@ -93,11 +93,10 @@ public class DrillMachineHandler : MonoBehaviour
         // MaxFarmStatus 100, completion needs 101 pieces.
         CurrentFarmStatus = cropDrillCount;
         FarmStatus();
-        if (CurrentFarmStatus >= MaxFarmStatus)
+        if (CurrentFarmStatus == MaxFarmStatus)
         {
             Debug.Log("Drill Completed");
-            // Every piece at or past the threshold schedules another DrillCompleted call after 1
-            // s.
+            // Only the piece at the threshold schedules DrillCompleted, after 1 s.
             Invoke("DrillCompleted",1f);
         }
 
@@ -113,7 +112,7 @@ public class DrillMachineHandler : MonoBehaviour
             {
                 statusBar.transform.localScale = new Vector3(d, 1f, 1f);
             }
-            if (CurrentFarmStatus >= MaxFarmStatus)
+            if (statusBar && CurrentFarmStatus >= MaxFarmStatus)
             {
                 statusBar.transform.localScale = new Vector3(1f, 1f, 1f);
             }

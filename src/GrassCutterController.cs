@@ -38,7 +38,7 @@ public class GrassCutterController : MonoBehaviour {
 			if(CurrentFarmStatus>=MaxFarmStatus)
 			{
 				
-				
+				if(statusBar)
 				statusBar.transform.localScale = new Vector3(1,1,1);
 				GamePlayController.Instance.levelCompleted();
 				

@@ -76,6 +76,7 @@ public class GroundEnterExitHandler : MonoBehaviour {
 		// Found again each frame while missing, for instance after it is destroyed.
 		if(!dumpTruckCityDestination){dumpTruckCityDestination = GameObject.FindGameObjectWithTag("Destination");}
 
+			if(dumpTruckCityDestination)
 			dumpTruckDirectionArrow.transform.LookAt(dumpTruckCityDestination.transform);
 
 	}

@@ -61,7 +61,7 @@ public class WaterMachineHandler : MonoBehaviour {
 			CurrentFarmStatus = cropWaterCount;
 			FarmStatus ();
 			Debug.Log ("CropsCultivated " + CurrentFarmStatus + " min crops to Cultivate " + MaxFarmStatus);
-			if (CurrentFarmStatus >= MaxFarmStatus) {
+			if (CurrentFarmStatus == MaxFarmStatus) {
 
 				Invoke ("WaterTaskCompleted", 1.5f);
 			}
@@ -89,7 +89,7 @@ public class WaterMachineHandler : MonoBehaviour {
 			if(CurrentFarmStatus>=MaxFarmStatus)
 			{
 				
-				
+				if(statusBar)
 				statusBar.transform.localScale = new Vector3(1,1,1);
 				
 			}

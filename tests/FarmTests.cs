@@ -3,13 +3,15 @@ using Xunit;
 
 public class FarmTests : SceneTest
 {
-    [Fact]
-    public void CuttingGrassShowsTheParticlesFillsTheBarAndCompletesTheLevel()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void CuttingGrassShowsTheParticlesFillsTheBarAndCompletesTheLevel(bool hasStatusBar)
     {
         LevelInfo level = scene.AddLevel(CarEnum.GRASS_CUTTER, "Cut", "Cut help");
         GrassCutterController cutter = scene.Add<GrassCutterController>("Grass cutter", level.levelObj);
         cutter.grassParticles = scene.Add("Grass particles", active: false);
-        cutter.statusBar = scene.Add("Status bar");
+        cutter.statusBar = hasStatusBar ? scene.Add("Status bar") : null;
         cutter.comparingTag = "Grass";
         cutter.MaxFarmStatus = 2;
         scene.Play(0);
@@ -28,10 +30,10 @@ public class FarmTests : SceneTest
 
         cutter.gameObject.SendMessage("OnTriggerEnter", grass);
         cutter.gameObject.SendMessage("OnTriggerEnter", Tagged(scene, "Grass"));
-        Assert.Equal(0.5f, cutter.statusBar.transform.localScale.x);
+        if (hasStatusBar) Assert.Equal(0.5f, cutter.statusBar.transform.localScale.x);
         Assert.False(scene.game.GameCompleteController.activeSelf);
         cutter.gameObject.SendMessage("OnTriggerEnter", Tagged(scene, "Grass"));
-        Assert.Equal(1f, cutter.statusBar.transform.localScale.x);
+        if (hasStatusBar) Assert.Equal(1f, cutter.statusBar.transform.localScale.x);
         Assert.True(scene.game.GameCompleteController.activeSelf);
     }
 
@@ -46,13 +48,15 @@ public class FarmTests : SceneTest
         Assert.False(scene.game.GameCompleteController.activeSelf);
     }
 
-    [Fact]
-    public void DrillingPlaysTheDrillFillsTheBarAndCompletesTheLevel()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void DrillingPlaysTheDrillFillsTheBarAndCompletesTheLevelOnce(bool hasStatusBar)
     {
         LevelInfo level = scene.AddLevel(CarEnum.TRACTOR, "Drill", "Drill help");
         DrillMachineHandler drill = scene.Add<DrillMachineHandler>("Drill machine", level.levelObj);
         drill.DrillAttacher = scene.Add<Animation>("Drill attacher").gameObject;
-        drill.statusBar = scene.Add("Status bar");
+        drill.statusBar = hasStatusBar ? scene.Add("Status bar") : null;
         drill.fieldTag = "Field";
         drill.MaxFarmStatus = 2;
         scene.Play(0);
@@ -70,7 +74,7 @@ public class FarmTests : SceneTest
         Frames(60);
         drill.DrillToggleClick(true);
 
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < 4; i++)
         {
             Collider field = Tagged(scene, "Field");
             GameObject drilled = scene.Add("Drilled", field.gameObject, active: false);
@@ -79,20 +83,28 @@ public class FarmTests : SceneTest
             Assert.True(drilled.activeSelf);
             Assert.False(field);
         }
-        Assert.Equal(1f, drill.statusBar.transform.localScale.x);
+        if (hasStatusBar) Assert.Equal(1f, drill.statusBar.transform.localScale.x);
         Assert.False(scene.game.GameCompleteController.activeSelf);
         Frames(50);
         Assert.True(scene.game.GameCompleteController.activeSelf);
+
+        // Once: the piece past the maximum does not complete the level again.
+        scene.game.GameCompleteController.SetActive(false);
+        Time.timeScale = 1f;
+        Frames(60);
+        Assert.False(scene.game.GameCompleteController.activeSelf);
     }
 
-    [Fact]
-    public void WateringChangesTheCropsFillsTheBarAndCompletesTheLevel()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void WateringChangesTheCropsFillsTheBarAndCompletesTheLevel(bool hasStatusBar)
     {
         LevelInfo level = scene.AddLevel(CarEnum.TRACTOR, "Water", "Water help");
         WaterMachineHandler water = scene.Add<WaterMachineHandler>("Water machine", level.levelObj);
         water.WaterShower = scene.Add("Shower", active: false);
         water.WaterMaterial = new Material();
-        water.statusBar = scene.Add("Status bar");
+        water.statusBar = hasStatusBar ? scene.Add("Status bar") : null;
         water.MaxFarmStatus = 1;
         scene.Play(0);
         scene.help.okButton();
@@ -108,7 +120,7 @@ public class FarmTests : SceneTest
             Assert.Same(water.WaterMaterial, leaf.material);
             Assert.Same(water.WaterMaterial, stem.material);
         }
-        Assert.Equal(1f, water.statusBar.transform.localScale.x);
+        if (hasStatusBar) Assert.Equal(1f, water.statusBar.transform.localScale.x);
         Frames(70);
         Assert.False(scene.game.GameCompleteController.activeSelf);
         Frames(10);
