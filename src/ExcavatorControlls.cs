@@ -84,26 +84,24 @@ public class ExcavatorControlls : MonoBehaviour
 	void FixedUpdate()
 	{ 	
 		GetInput();
-        float vm = VerticalMovement;
-        float hm = HorizontalMovement;
 
 
         if (JoyStick.GetAxis("Vertical") != 0)
 		{ float fullArmAngle = FullArm.transform.localEulerAngles.x;
 			
-			fullArmAngle += vm * speed ;
+			fullArmAngle += VerticalMovement * speed ;
 
 			// localEulerAngles lies in 0..360, so a step below 0 wraps to 359.99 and a step above
 			// 360 wraps to 0.
-			if( fullArmAngle < 0 && vm < 0)
+			if( fullArmAngle < 0 && VerticalMovement < 0)
 			fullArmAngle = 359.99f;
 
-			if(fullArmAngle > 360 && vm > 0)
+			if(fullArmAngle > 360 && VerticalMovement > 0)
 			fullArmAngle = 0;
 
 
 
-					if( vm < 0)
+					if( VerticalMovement < 0)
 					{
 						// Snap, not clamp: moving down, an angle up to 10 degrees below the upper
 						// limit is set to it. With a limit of 300, 295 becomes 300.
@@ -113,7 +111,7 @@ public class ExcavatorControlls : MonoBehaviour
 
 					}
 
-					if( vm > 0)
+					if( VerticalMovement > 0)
 					{
 						if( fullArmAngle > LowerLimitFullArmAngle  && fullArmAngle  < LowerLimitFullArmAngle + 10)
 						fullArmAngle = LowerLimitFullArmAngle;
@@ -129,12 +127,12 @@ public class ExcavatorControlls : MonoBehaviour
 		{
 			float baseAngle = ExcBase.transform.localEulerAngles.y;
 			
-			baseAngle += hm * speed;
+			baseAngle += HorizontalMovement * speed;
 
-			if( baseAngle < 0 && hm < 0)
+			if( baseAngle < 0 && HorizontalMovement < 0)
 			baseAngle = 359.99f;
 
-			if(baseAngle > 360 && hm > 0)
+			if(baseAngle > 360 && HorizontalMovement > 0)
 			baseAngle = 0;
 
 

@@ -54,13 +54,12 @@ public class GrassCutterController : MonoBehaviour {
 
 	private void RawMetrials(GameObject WCrop){
 		Debug.Log("Crops cutting collection at Raw Materials");
-		GameObject grassPiece = WCrop.transform.gameObject;
 		
 		Debug.Log("WCrops cutting collection at Raw Materials"+ WCrop);
 
-		Debug.Log("Wcrop transform is: "+ grassPiece);
+		Debug.Log("Wcrop transform is: "+ WCrop);
 		// Sinks the cut piece 1.7 units below its local position.
-		grassPiece.transform.localPosition = new Vector3(grassPiece.transform.localPosition.x, grassPiece.transform.localPosition.y-1.7f, grassPiece.transform.localPosition.z);
+		WCrop.transform.localPosition = new Vector3(WCrop.transform.localPosition.x, WCrop.transform.localPosition.y-1.7f, WCrop.transform.localPosition.z);
 		
 	}
 	private void CollectCrop(GameObject wCrop){
