@@ -107,10 +107,10 @@ public class DrillMachineHandler : MonoBehaviour
         if (CurrentFarmStatus <= MaxFarmStatus)
         {
             // Float division because MaxFarmStatus is float: 25 of 100 gives a bar width of 0.25.
-            float d = (CurrentFarmStatus) / (MaxFarmStatus);
+            float percentage = CurrentFarmStatus / MaxFarmStatus;
             if (statusBar)
             {
-                statusBar.transform.localScale = new Vector3(d, 1f, 1f);
+                statusBar.transform.localScale = new Vector3(percentage, 1f, 1f);
             }
             if (statusBar && CurrentFarmStatus >= MaxFarmStatus)
             {
